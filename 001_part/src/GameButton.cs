@@ -1,0 +1,75 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class GameButton : MonoBehaviour
+{
+	public GUITexture RetryButton;
+
+	[NonSerialized]
+	public static bool PauseOk;
+
+	public GameObject PauseGui;
+
+	public AudioClip PauseSound;
+
+	[NonSerialized]
+	public static bool PauseS;
+
+	public GameButton()
+	{
+	}
+
+	static GameButton()
+	{
+		PauseS = false;
+	}
+
+	public virtual void Start()
+	{
+		PauseOk = false;
+		PauseS = false;
+	}
+
+	public virtual void Update()
+	{
+		bool flag = true;
+		if (PauseOk == flag)
+		{
+			PauseGui.SetActiveRecursively(true);
+		}
+		if (!PauseOk)
+		{
+			PauseGui.SetActiveRecursively(false);
+		}
+		if (!FAn.ApeDead && !KillSo.KillAn && !FAn.Win)
+		{
+			if (Input.GetKeyDown("escape"))
+			{
+				PauseOk = true;
+				audio.PlayOneShot(PauseSound);
+			}
+			int num = Input.touchCount;
+			if (num > 0)
+			{
+				for (int i = 0; i < num; i++)
+				{
+					Touch touch = Input.GetTouch(i);
+					if (RetryButton.HitTest(touch.position))
+					{
+						if (!PauseS)
+						{
+							audio.PlayOneShot(PauseSound);
+							PauseS = true;
+						}
+						PauseOk = true;
+					}
+				}
+			}
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}

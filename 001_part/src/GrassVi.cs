@@ -1,0 +1,31 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class GrassVi : MonoBehaviour
+{
+	public GrassVi()
+	{
+	}
+
+	public virtual void Start()
+	{
+	}
+
+	public virtual void Update()
+	{
+		bool flag = true;
+		if (FAn.Grass == flag)
+		{
+			gameObject.layer = 0;
+		}
+		else
+		{
+			gameObject.layer = 12;
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,34 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class HandBlood : MonoBehaviour
+{
+	public GameObject blood;
+
+	public HandBlood()
+	{
+	}
+
+	public virtual void Start()
+	{
+	}
+
+	public virtual void Update()
+	{
+	}
+
+	public virtual void OnTriggerEnter(Collider c)
+	{
+		bool flag = true;
+		if (c.gameObject.tag == "Enemy" && KillSo.KillAn == flag)
+		{
+			GameObject gameObject = null;
+			gameObject = (GameObject)Instantiate(blood, transform.position, transform.rotation);
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}

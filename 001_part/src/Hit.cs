@@ -1,0 +1,53 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class Hit : MonoBehaviour
+{
+	public GUITexture StopButton;
+
+	[NonSerialized]
+	public static bool HitOk;
+
+	public Hit()
+	{
+	}
+
+	static Hit()
+	{
+		HitOk = false;
+	}
+
+	public virtual void Start()
+	{
+		HitOk = false;
+	}
+
+	public virtual void Update()
+	{
+		bool flag = true;
+		if (KillSo.KillMan == flag)
+		{
+			int num = Input.touchCount;
+			if (num > 0)
+			{
+				for (int i = 0; i < num; i++)
+				{
+					Touch touch = Input.GetTouch(i);
+					if (StopButton.HitTest(touch.position))
+					{
+						HitOk = true;
+					}
+					if (Input.GetTouch(0).phase == TouchPhase.Ended)
+					{
+						HitOk = false;
+					}
+				}
+			}
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}
