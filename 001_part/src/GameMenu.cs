@@ -1,5 +1,6 @@
 using System;
 using Boo.Lang.Runtime;
+using UnityScript.Lang;
 using UnityEngine;
 
 [Serializable]

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Runtime.CompilerServices;
 using UnityEngine;
+using UnityScript.Lang;
 
 [Serializable]
 public class GameStart : MonoBehaviour

@@ -1,5 +1,6 @@
 using System;
 using UnityEngine;
+using UnityScript.Lang;
 
 [Serializable]
 public class Hbar : MonoBehaviour
