@@ -377,11 +377,11 @@ public class An : MonoBehaviour
 				MoveGui = true;
 				UnityEngine.Object.Destroy(Fin);
 			}
-			if (Level1.level == 1 && !MoveGui2 && GUI.Button(new Rect(ButtonMM2Pos.x - ButtonMM2Size.x / 2, ButtonMM2Pos.y - ButtonMM2Size.y / 2, ButtonMM2Size.x, ButtonMM2Size.y), String.Empty))
-			{
-				MoveGui2 = true;
-				UnityEngine.Object.Destroy(Fin2);
-			}
+		}
+		if (Level1.level == 1 && !MoveGui2 && GUI.Button(new Rect(ButtonMM2Pos.x - ButtonMM2Size.x / 2, ButtonMM2Pos.y - ButtonMM2Size.y / 2, ButtonMM2Size.x, ButtonMM2Size.y), String.Empty))
+		{
+			MoveGui2 = true;
+			UnityEngine.Object.Destroy(Fin2);
 		}
 		GUI.skin = StartSkinN;
 		if (InOk == isTrue && !OutOk && !Outt && !Win && !Timer && !ManDead && !Crack.CrackOver)
