@@ -145,6 +145,8 @@ namespace UnityEngine
 
 		internal bool started;
 
+		internal bool wasEnabled;
+
 		public GameObject gameObject { get; internal set; }
 
 		public Transform transform => gameObject.transform;
@@ -172,7 +174,7 @@ namespace UnityEngine
 		{
 			Component clone = (Component)MemberwiseClone();
 			clone.gameObject = owner;
-			clone.awoken = clone.started = false;
+			clone.awoken = clone.started = clone.wasEnabled = false;
 			return clone;
 		}
 	}

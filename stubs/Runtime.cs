@@ -163,7 +163,8 @@ namespace UnityEngine
 		}
 	}
 
-	// The host's side of the engine: it runs frames as Unity does and takes the player's input.
+	// The host's side of the engine: it runs frames as Unity does (Awake, OnEnable each time a component
+	// comes into play, Start, Update, coroutines, OnGUI, then the due Destroys) and takes the player's input.
 	public static class Host
 	{
 		public const float frameTime = 0.02f;
@@ -250,6 +251,12 @@ namespace UnityEngine
 			{
 				c.awoken = true;
 				Call(c, "Awake");
+			}
+			foreach (Component c in objects.SelectMany(o => o.components).Where(c => !Enabled(c))) c.wasEnabled = false;
+			foreach (Component c in live.Where(c => Enabled(c) && !c.wasEnabled))
+			{
+				c.wasEnabled = true;
+				Call(c, "OnEnable");
 			}
 			foreach (Component c in live.Where(c => Enabled(c) && !c.started))
 			{

@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 
 // On the Coun object, which GoCoundown shows while the car stands in the spot: counts the whole
-// seconds of game time while it runs.
+// seconds of game time since it was last shown.
 [Serializable]
 public class ParkCoundown : MonoBehaviour
 {
@@ -13,6 +13,11 @@ public class ParkCoundown : MonoBehaviour
 	public static int CoundownOk2;
 
 	public float Seconds;
+
+	public virtual void OnEnable()
+	{
+		Seconds = 0;
+	}
 
 	public virtual void Update()
 	{
