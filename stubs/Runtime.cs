@@ -169,6 +169,9 @@ namespace UnityEngine
 	{
 		public const float frameTime = 0.02f;
 
+		// Game time adds up float frame times, so a wait counts as over within this much of its end.
+		const double slack = 1E-04;
+
 		internal const BindingFlags AnyInstance = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 
 		internal sealed class Routine
@@ -238,7 +241,7 @@ namespace UnityEngine
 
 		public static void Run(float seconds)
 		{
-			double end = time + seconds - 1E-04;
+			double end = time + seconds - slack;
 			while (time < end) Frame();
 		}
 
@@ -264,7 +267,7 @@ namespace UnityEngine
 				Call(c, "Start");
 			}
 			foreach (Component c in live.Where(Enabled)) Call(c, "Update");
-			foreach (Routine r in routines.Where(r => r.due <= time + 1E-04).ToArray()) Resume(r);
+			foreach (Routine r in routines.Where(r => r.due <= time + slack).ToArray()) Resume(r);
 			GUI.drawing = new List<GUI.Drawn>();
 			foreach (Component c in live.Where(Enabled))
 			{
@@ -274,7 +277,7 @@ namespace UnityEngine
 			drawn = GUI.drawing;
 			GUI.click = null;
 			Input.keyDown = null;
-			foreach (var d in destroys.Where(d => d.Value <= time + 1E-04).ToArray())
+			foreach (var d in destroys.Where(d => d.Value <= time + slack).ToArray())
 			{
 				destroys.Remove(d);
 				Remove(d.Key);
