@@ -53,6 +53,10 @@ public class ApeLevelTests : Scene
 		Host.Run(0.3f);
 		Assert.Equal(1f, Time.timeScale);
 		Assert.True(cams.camera1.enabled);
+		// The next kill gets its own full kill camera.
+		KillSo.KillAn = true;
+		Host.Run(1.1f);
+		Assert.True(KillSo.KillAn);
 	}
 
 	[Fact]

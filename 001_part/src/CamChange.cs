@@ -56,7 +56,11 @@ public class CamChange : MonoBehaviour
 		}
 		if (KillSo.KillAn == isTrue)
 		{
-			StartCoroutine_Auto(KillCam());
+			if (!s)
+			{
+				s = true;
+				StartCoroutine_Auto(KillCam());
+			}
 			ChangeCam = 1;
 			camera3.enabled = true;
 			camera1.enabled = false;
@@ -72,6 +76,7 @@ public class CamChange : MonoBehaviour
 		yield return new WaitForSeconds(1f);
 		ChangeCam = 0;
 		KillSo.KillAn = false;
+		s = false;
 	}
 
 	public virtual void Main()
