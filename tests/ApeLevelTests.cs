@@ -95,6 +95,17 @@ public class ApeLevelTests : Scene
 		Assert.True(Hit.HitOk);
 		Touch(rect, TouchPhase.Ended);
 		Assert.False(Hit.HitOk);
+		// A second finger holds the button while the first one lifts, then lifts itself.
+		Touch elsewhere = new Touch { position = new Vector2(400, 50), phase = TouchPhase.Ended };
+		Touch onButton = new Touch { position = Centre(rect), phase = TouchPhase.Stationary };
+		Host.SetTouches(elsewhere, onButton);
+		Host.Frame();
+		Assert.True(Hit.HitOk);
+		elsewhere.phase = TouchPhase.Stationary;
+		onButton.phase = TouchPhase.Ended;
+		Host.SetTouches(elsewhere, onButton);
+		Host.Frame();
+		Assert.False(Hit.HitOk);
 	}
 
 	[Fact]

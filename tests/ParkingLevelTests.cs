@@ -135,6 +135,14 @@ public class ParkingLevelTests : Scene
 		Assert.Equal(-Host.frameTime / 3, Foward.F, 5);
 		Touch(ParkingLevel.GearRect, TouchPhase.Began);
 		Assert.False(GearChange.ChangeOk);
+		// A second finger flips the gear while the first holds the accelerator.
+		Touch pedal = new Touch { position = Centre(ParkingLevel.AcceleratorRect), phase = TouchPhase.Stationary };
+		foreach (TouchPhase phase in new[] { TouchPhase.Ended, TouchPhase.Began })
+		{
+			Host.SetTouches(pedal, new Touch { position = Centre(ParkingLevel.GearRect), phase = phase });
+			Host.Frame();
+		}
+		Assert.True(GearChange.ChangeOk);
 	}
 
 	[Fact]

@@ -31,8 +31,13 @@ public abstract class Scene
 
 	protected static void Touch(Rect button, TouchPhase phase)
 	{
-		Host.SetTouches(new Touch { position = new Vector2(button.x + button.width / 2, button.y + button.height / 2), phase = phase });
+		Host.SetTouches(new Touch { position = Centre(button), phase = phase });
 		Host.Frame();
+	}
+
+	protected static Vector2 Centre(Rect button)
+	{
+		return new Vector2(button.x + button.width / 2, button.y + button.height / 2);
 	}
 
 	// The button or texture that the last frame drew with that text or image, if any.

@@ -44,7 +44,7 @@ public class GearChange : MonoBehaviour
 							cantouch = true;
 						}
 					}
-					if (Input.GetTouch(0).phase == TouchPhase.Ended)
+					if (Input.GetTouch(i).phase == TouchPhase.Ended && CButton.HitTest(touch.position))
 					{
 						cantouch = false;
 					}

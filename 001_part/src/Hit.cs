@@ -38,7 +38,7 @@ public class Hit : MonoBehaviour
 					{
 						HitOk = true;
 					}
-					if (Input.GetTouch(0).phase == TouchPhase.Ended)
+					if (Input.GetTouch(i).phase == TouchPhase.Ended && StopButton.HitTest(touch.position))
 					{
 						HitOk = false;
 					}
