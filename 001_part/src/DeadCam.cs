@@ -31,8 +31,9 @@ public class DeadCam  : MonoBehaviour
 			originRotation.y + UnityEngine.Random.Range(-shake_intensity,shake_intensity)*0.2f,
 			originRotation.z + UnityEngine.Random.Range(-shake_intensity,shake_intensity)*0.2f,
 			originRotation.w + UnityEngine.Random.Range(-shake_intensity,shake_intensity)*0.2f);
-			// Starting at 0.1 and losing 0.002 per frame, the shake lasts 50 frames.
+			// Starting at 0.1 and losing 0.002 per frame, the shake lasts 50 frames; then the camera is put back.
 			shake_intensity -= shake_decay;
+			if(shake_intensity <= 0){transform.position = originPosition;	transform.rotation = originRotation;}
 		}
 	}
 		
