@@ -215,35 +215,34 @@ public class An : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool isTrue = true;
-		if (Win == isTrue && !CanAD)
+		if (Win && !CanAD)
 		{
 			StartCoroutine_Auto(AD());
 			CanAD = true;
 		}
-		if (!ManDead && ExitOk == isTrue && !S3.S3Ok && !GearChange.ChangeOk && !Crack.CrackOver && !Win && !Timer)
+		if (!ManDead && ExitOk && !S3.S3Ok && !GearChange.ChangeOk && !Crack.CrackOver && !Win && !Timer)
 		{
 			animation.CrossFade("IdleCar", IdleBlendTime);
 			animation["IdleCar"].speed = IdleAnimSpeed;
 		}
-		if (!ManDead && ExitOk == isTrue && S3.S3Ok == isTrue && !(S3.wheelAngle <= 0) && !GearChange.ChangeOk && !Crack.CrackOver && !Win && !Timer)
+		if (!ManDead && ExitOk && S3.S3Ok && !(S3.wheelAngle <= 0) && !GearChange.ChangeOk && !Crack.CrackOver && !Win && !Timer)
 		{
 			animation["Left"].normalizedTime = S3.wheelAngle / 150;
 			animation.CrossFade("Left", TurnBlendTime);
 			animation["Left"].speed = TurnAnimSpeed;
 		}
-		if (!ManDead && ExitOk == isTrue && S3.S3Ok == isTrue && !(S3.wheelAngle >= 0) && !GearChange.ChangeOk && !Crack.CrackOver && !Win && !Timer)
+		if (!ManDead && ExitOk && S3.S3Ok && !(S3.wheelAngle >= 0) && !GearChange.ChangeOk && !Crack.CrackOver && !Win && !Timer)
 		{
 			animation["Right"].normalizedTime = -S3.wheelAngle / 150;
 			animation.CrossFade("Right", TurnBlendTime);
 			animation["Right"].speed = TurnAnimSpeed;
 		}
-		if (!ManDead && ExitOk == isTrue && GearChange.ChangeOk == isTrue && !Crack.CrackOver && !Win && !Timer)
+		if (!ManDead && ExitOk && GearChange.ChangeOk && !Crack.CrackOver && !Win && !Timer)
 		{
 			animation.CrossFade("Back", TurnBlendTime);
 			animation["Back"].speed = TurnAnimSpeed;
 		}
-		if (ManDead == isTrue && !Dead)
+		if (ManDead && !Dead)
 		{
 			animation.CrossFade("LDEAD", IdleBlendTime);
 			animation["LDEAD"].speed = IdleAnimSpeed;
@@ -252,7 +251,7 @@ public class An : MonoBehaviour
 			audio.PlayOneShot(CrackSound);
 			StartCoroutine_Auto(Lose());
 		}
-		if (Crack.CrackOver == isTrue)
+		if (Crack.CrackOver)
 		{
 			StartCoroutine_Auto(Lose());
 			if (!s)
@@ -262,19 +261,19 @@ public class An : MonoBehaviour
 				s = true;
 			}
 		}
-		if (Timer == isTrue)
+		if (Timer)
 		{
 			K.SetActiveRecursively(true);
 			if (!s) s = true;
 		}
-		if (Timer == isTrue && !ManDead && !Crack.CrackOver && !Win && !TimeOverOk)
+		if (Timer && !ManDead && !Crack.CrackOver && !Win && !TimeOverOk)
 		{
 			StartCoroutine_Auto(AD());
 			TimeOverOk = true;
 			audio.PlayOneShot(BoSound);
 			audio.PlayOneShot(NoSound);
 		}
-		if (Win == isTrue && !SoundOk)
+		if (Win && !SoundOk)
 		{
 			WinCan = true;
 			LevelGo();
@@ -283,7 +282,7 @@ public class An : MonoBehaviour
 			audio.PlayOneShot(BoSound);
 		}
 		if (ParkCoundown.CoundownOk2 >= 4) Win = true;
-		if (Win == isTrue && GameStart.StartCanGo2 == isTrue)
+		if (Win && GameStart.StartCanGo2)
 		{
 			W.SetActiveRecursively(true);
 			animation.CrossFade("Win", WinBlendTime);
@@ -300,7 +299,7 @@ public class An : MonoBehaviour
 				GetCarOk = false;
 			}
 		}
-		if (GetCar == isTrue)
+		if (GetCar)
 		{
 			FowardGui.SetActiveRecursively(true);
 			Street.SetActiveRecursively(true);
@@ -318,17 +317,17 @@ public class An : MonoBehaviour
 			Mains.SetActiveRecursively(true);
 			CamOff.SetActiveRecursively(false);
 		}
-		if (InAn == isTrue)
+		if (InAn)
 		{
 			animation.Play("In");
 			InAn = false;
 		}
-		if (OutAn == isTrue)
+		if (OutAn)
 		{
 			animation.Play("Out");
 			StartCoroutine_Auto(OutCar());
 		}
-		if (GameStart.StartCanGo2 == isTrue && !GameButton.PauseOk && !GetCar && !OutAn && !Win) if (Mathf.Abs(ManStick.y) > 0.2f || !(Mathf.Abs(ManStick.x) <= 0.2f))
+		if (GameStart.StartCanGo2 && !GameButton.PauseOk && !GetCar && !OutAn && !Win) if (Mathf.Abs(ManStick.y) > 0.2f || !(Mathf.Abs(ManStick.x) <= 0.2f))
 			{
 				if (Input.GetButton("Run"))
 				{
@@ -367,7 +366,6 @@ public class An : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		bool isTrue = true;
 		GUIUtility.ScaleAroundPivot(scale, Vector2.zero);
 		GUI.skin = StartSkinMove;
 		if (Level1.level == 1 && !MoveGui)
@@ -384,7 +382,7 @@ public class An : MonoBehaviour
 			UnityEngine.Object.Destroy(Fin2);
 		}
 		GUI.skin = StartSkinN;
-		if (InOk == isTrue && !OutOk && !Outt && !Win && !Timer && !ManDead && !Crack.CrackOver)
+		if (InOk && !OutOk && !Outt && !Win && !Timer && !ManDead && !Crack.CrackOver)
 		{
 			GUI.skin = StartSkin;
 			if (GUI.Button(new Rect(Button1Pos.x - Button1Size.x / 2, Button1Pos.y - Button1Size.y / 2, Button1Size.x, Button1Size.y), String.Empty))
@@ -399,7 +397,7 @@ public class An : MonoBehaviour
 				StartCoroutine_Auto(E());
 			}
 		}
-		if (OutOk == isTrue && ExitOk == isTrue && !Win && !Timer && !ManDead && !Crack.CrackOver)
+		if (OutOk && ExitOk && !Win && !Timer && !ManDead && !Crack.CrackOver)
 		{
 			GUI.skin = StartSkin2;
 			if (GUI.Button(new Rect(Button1Pos.x - Button1Size.x / 2, Button1Pos.y - Button1Size.y / 2, Button1Size.x, Button1Size.y), String.Empty))
@@ -415,14 +413,14 @@ public class An : MonoBehaviour
 				StartCoroutine_Auto(CanOut());
 			}
 		}
-		if (SHOpen == isTrue && !OPENAU.CanOpenSh && !Co && !TK && GUI.Button(new Rect(Button1Pos.x - Button1Size.x / 2, Button1Pos.y - Button1Size.y / 2, Button1Size.x, Button1Size.y), String.Empty))
+		if (SHOpen && !OPENAU.CanOpenSh && !Co && !TK && GUI.Button(new Rect(Button1Pos.x - Button1Size.x / 2, Button1Pos.y - Button1Size.y / 2, Button1Size.x, Button1Size.y), String.Empty))
 		{
 			OPENAU.CanOpenSh = true;
 			TK = true;
 			StartCoroutine_Auto(TKK());
 			StartCoroutine_Auto(Cok());
 		}
-		if (SHOpen == isTrue && !OPENAU.CanOpenSh && !Co && !TK && GUI.Button(new Rect(Button1Pos.x - Button1Size.x / 2, Button1Pos.y - Button1Size.y / 2, Button1Size.x, Button1Size.y), String.Empty))
+		if (SHOpen && !OPENAU.CanOpenSh && !Co && !TK && GUI.Button(new Rect(Button1Pos.x - Button1Size.x / 2, Button1Pos.y - Button1Size.y / 2, Button1Size.x, Button1Size.y), String.Empty))
 		{
 			OPENAU.CanOpenSh = true;
 			TK = true;

@@ -41,8 +41,7 @@ public class BMAN : MonoBehaviour
 
 	public virtual void ApplyDamageB(bool B)
 	{
-		bool isTrue = true;
-		if (B == isTrue && !CanUp)
+		if (B && !CanUp)
 		{
 			FindClosestBody();
 			G.SetActiveRecursively(true);

@@ -19,14 +19,13 @@ public class BOpen : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool isTrue = true;
-		if (BMAN.BIn == isTrue && !b)
+		if (BMAN.BIn && !b)
 		{
 			animation.Play("Open");
 			audio.PlayOneShot(DoorSound);
 			b = true;
 		}
-		if (GOALGO.CanDown == isTrue)
+		if (GOALGO.CanDown)
 		{
 			animation.Play("Open");
 			audio.PlayOneShot(DoorSound);

@@ -22,8 +22,7 @@ public class Brake : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool isTrue = true;
-		if (An.GetCar == isTrue)
+		if (An.GetCar)
 		{
 			int touchCount = Input.touchCount;
 			if (touchCount > 0)

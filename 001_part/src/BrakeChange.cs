@@ -18,9 +18,8 @@ public class BrakeChange : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool isTrue = true;
 		if (!Brake.BOk) guiTexture.texture = C1;
-		if (Brake.BOk == isTrue) guiTexture.texture = C2;
+		if (Brake.BOk) guiTexture.texture = C2;
 	}
 
 	public virtual void Main()

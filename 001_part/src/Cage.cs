@@ -24,8 +24,7 @@ public class Cage : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool isTrue = true;
-		if (FAn.CageOpenn == isTrue && !key)
+		if (FAn.CageOpenn && !key)
 		{
 			key = true;
 			audio.PlayOneShot(BoSound);

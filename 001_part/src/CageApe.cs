@@ -22,8 +22,7 @@ public class CageApe : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool isTrue = true;
-		if (FAn.CageOpenn == isTrue && !key)
+		if (FAn.CageOpenn && !key)
 		{
 			key = true;
 			animation.CrossFade("Win", WinBlendSpeed);

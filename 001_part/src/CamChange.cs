@@ -39,7 +39,6 @@ public class CamChange : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool isTrue = true;
 		if (!FAn.ApeDead && !KillSo.KillAn)
 		{
 			ChangeCam = 0;
@@ -47,14 +46,14 @@ public class CamChange : MonoBehaviour
 			camera3.enabled = false;
 			camera1.enabled = true;
 		}
-		if (FAn.ApeDead == isTrue)
+		if (FAn.ApeDead)
 		{
 			ChangeCam = 5;
 			camera5.enabled = true;
 			camera1.enabled = false;
 			camera3.enabled = false;
 		}
-		if (KillSo.KillAn == isTrue)
+		if (KillSo.KillAn)
 		{
 			if (!s)
 			{

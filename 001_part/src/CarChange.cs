@@ -25,8 +25,7 @@ public class CarChange : MonoBehaviour
 
 	public virtual void ApplyDamage(bool damage)
 	{
-		bool isTrue = true;
-		if (damage == isTrue) StartCoroutine_Auto(WaitCar());
+		if (damage) StartCoroutine_Auto(WaitCar());
 		if (!damage)
 		{
 			Car01.SetActiveRecursively(true);

@@ -28,9 +28,9 @@ public class Dead  : MonoBehaviour
 		}
 	
 	public virtual void Update()
-		{bool ysz_1 = true;
+		{
 			// CanAD lets the win ad start only once.
-			if(Win==ysz_1&&!CanAD)
+			if(Win&&!CanAD)
 			{
 				StartCoroutine_Auto(AD ());
 				CanAD=true;
@@ -52,7 +52,7 @@ public class Dead  : MonoBehaviour
 				WinSave=true;}
 			
 			// Lose also restarts every frame; shock keeps the death sound to one play.
-			if(DeadOk==ysz_1){
+			if(DeadOk){
 				if(!shock){this.audio.PlayOneShot(DeadSound);shock=true;}
 				StartCoroutine_Auto(Lose ());}
 				

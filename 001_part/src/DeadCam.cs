@@ -18,10 +18,10 @@ public class DeadCam  : MonoBehaviour
 		
 		OverOk=false;	ShotShock=false;
 	}	
-	public virtual void Update(){bool ysz_2 = true;
+	public virtual void Update(){
 
 		// Shake clears ShotShock, so each raise gives one shake.
-		if(ShotShock==ysz_2){Shake();}
+		if(ShotShock){Shake();}
 
 		if(shake_intensity > 0){
 			transform.position  = originPosition + UnityEngine.Random.insideUnitSphere * shake_intensity;

@@ -28,8 +28,7 @@ public class Foward : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = true;
-		if (An.GetCar == flag)
+		if (An.GetCar)
 		{
 			int num = Input.touchCount;
 			if (num > 0)
@@ -45,7 +44,7 @@ public class Foward : MonoBehaviour
 						{
 							F += Time.deltaTime;
 						}
-						if (GearChange.ChangeOk == flag)
+						if (GearChange.ChangeOk)
 						{
 							F -= Time.deltaTime / 3;
 						}

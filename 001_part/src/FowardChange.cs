@@ -18,12 +18,11 @@ public class FowardChange : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = true;
 		if (!Foward.FOk)
 		{
 			GetComponent<GUITexture>().texture = C1;
 		}
-		if (Foward.FOk == flag)
+		if (Foward.FOk)
 		{
 			GetComponent<GUITexture>().texture = C2;
 		}

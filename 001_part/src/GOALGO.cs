@@ -42,8 +42,7 @@ public class GOALGO : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = true;
-		if (Rdd == flag && Ldd == flag && RUU == flag && LUU == flag && !Park)
+		if (Rdd && Ldd && RUU && LUU && !Park)
 		{
 			Green.SetActiveRecursively(false);
 			An.WinP++;
@@ -61,8 +60,7 @@ public class GOALGO : MonoBehaviour
 
 	public virtual void ApplyDamageGRD(bool Rd)
 	{
-		bool flag = true;
-		if (Rd == flag)
+		if (Rd)
 		{
 			Rdd = true;
 		}
@@ -74,8 +72,7 @@ public class GOALGO : MonoBehaviour
 
 	public virtual void ApplyDamageGLD(bool Ld)
 	{
-		bool flag = true;
-		if (Ld == flag)
+		if (Ld)
 		{
 			Ldd = true;
 		}
@@ -87,8 +84,7 @@ public class GOALGO : MonoBehaviour
 
 	public virtual void ApplyDamageGLU(bool LU)
 	{
-		bool flag = true;
-		if (LU == flag)
+		if (LU)
 		{
 			LUU = true;
 		}
@@ -100,8 +96,7 @@ public class GOALGO : MonoBehaviour
 
 	public virtual void ApplyDamageGRU(bool RU)
 	{
-		bool flag = true;
-		if (RU == flag)
+		if (RU)
 		{
 			RUU = true;
 		}

@@ -33,8 +33,7 @@ public class GameButton : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = true;
-		if (PauseOk == flag)
+		if (PauseOk)
 		{
 			PauseGui.SetActiveRecursively(true);
 		}

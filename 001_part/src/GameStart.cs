@@ -71,8 +71,7 @@ public class GameStart : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = true;
-		if (!GameCanGo && DesInFo.InFo1 == flag)
+		if (!GameCanGo && DesInFo.InFo1)
 		{
 			GameCanGo = true;
 			InO = true;

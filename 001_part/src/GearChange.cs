@@ -22,8 +22,7 @@ public class GearChange : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = true;
-		if (An.GetCar == flag)
+		if (An.GetCar)
 		{
 			int num = Input.touchCount;
 			if (num > 0)
@@ -38,7 +37,7 @@ public class GearChange : MonoBehaviour
 							ChangeOk = true;
 							cantouch = true;
 						}
-						if (ChangeOk == flag && !cantouch)
+						if (ChangeOk && !cantouch)
 						{
 							ChangeOk = false;
 							cantouch = true;

@@ -18,8 +18,7 @@ public class GoCoundown : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = true;
-		if (ParkLd.LdOK == flag && ParkRd.RdOK == flag && ParkRup.RUpOK == flag && ParkLup.LUpOK == flag && !(ParkCoundown.CoundownOk > 4))
+		if (ParkLd.LdOK && ParkRd.RdOK && ParkRup.RUpOK && ParkLup.LUpOK && !(ParkCoundown.CoundownOk > 4))
 		{
 			Coun.active = true;
 		}

@@ -14,8 +14,7 @@ public class GrassVi : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = true;
-		if (FAn.Grass == flag)
+		if (FAn.Grass)
 		{
 			gameObject.layer = 0;
 		}

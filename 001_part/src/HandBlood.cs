@@ -20,8 +20,7 @@ public class HandBlood : MonoBehaviour
 
 	public virtual void OnTriggerEnter(Collider c)
 	{
-		bool flag = true;
-		if (c.gameObject.tag == "Enemy" && KillSo.KillAn == flag)
+		if (c.gameObject.tag == "Enemy" && KillSo.KillAn)
 		{
 			GameObject gameObject = null;
 			gameObject = (GameObject)Instantiate(blood, transform.position, transform.rotation);

@@ -76,12 +76,11 @@ public class Hbar : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = true;
 		if (!An.Win)
 		{
 			Look = progress / Times;
 		}
-		if (!(progress >= 1) && !Crack.CrackOver && !An.Win && !GameButton.PauseOk && GameStart.StartCanGo2 == flag)
+		if (!(progress >= 1) && !Crack.CrackOver && !An.Win && !GameButton.PauseOk && GameStart.StartCanGo2)
 		{
 		}
 		if (!An.Win && !Crack.CrackOver && !(progress < 1))

@@ -25,8 +25,7 @@ public class Hit : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = true;
-		if (KillSo.KillMan == flag)
+		if (KillSo.KillMan)
 		{
 			int num = Input.touchCount;
 			if (num > 0)
