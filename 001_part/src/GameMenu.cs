@@ -45,14 +45,14 @@ public class GameMenu : MonoBehaviour
 
 	public GameMenu()
 	{
-		Button1Pos = new Vector2((float)0.5, (float)0.5);
-		Button2Pos = new Vector2((float)0.5, (float)0.5);
-		Button3Pos = new Vector2((float)0.5, (float)0.5);
-		Button4Pos = new Vector2((float)0.5, (float)0.5);
-		Button5Pos = new Vector2((float)0.5, (float)0.5);
-		Button1Size = new Vector2((float)0.5, (float)0.5);
-		Button2Size = new Vector2((float)0.5, (float)0.5);
-		Button5Size = new Vector2((float)0.5, (float)0.5);
+		Button1Pos = new Vector2(0.5f, 0.5f);
+		Button2Pos = new Vector2(0.5f, 0.5f);
+		Button3Pos = new Vector2(0.5f, 0.5f);
+		Button4Pos = new Vector2(0.5f, 0.5f);
+		Button5Pos = new Vector2(0.5f, 0.5f);
+		Button1Size = new Vector2(0.5f, 0.5f);
+		Button2Size = new Vector2(0.5f, 0.5f);
+		Button5Size = new Vector2(0.5f, 0.5f);
 		baseW = 800;
 		baseH = 480;
 	}

@@ -45,10 +45,10 @@ public class GameStart : MonoBehaviour
 
 	public GameStart()
 	{
-		pos = new Vector2((float)20, (float)40);
-		size = new Vector2((float)60, (float)20);
-		Button1Pos = new Vector2((float)0.5, (float)0.5);
-		Button1Size = new Vector2((float)0.5, (float)0.5);
+		pos = new Vector2(20f, 40f);
+		size = new Vector2(60f, 20f);
+		Button1Pos = new Vector2(0.5f, 0.5f);
+		Button1Size = new Vector2(0.5f, 0.5f);
 		baseW = 800;
 		baseH = 480;
 	}
@@ -84,9 +84,9 @@ public class GameStart : MonoBehaviour
 		yield return new WaitForSeconds(1);
 		showCountdown = true;
 		audio.PlayOneShot(CollectSound);
-		audio.volume = (float)0.5;
+		audio.volume = 0.5f;
 		countdown = countdown3;
-		yield return new WaitForSeconds((float)1.2);
+		yield return new WaitForSeconds(1.2f);
 		countdown = countdown2;
 		yield return new WaitForSeconds(1);
 		StartCanGo2 = true;

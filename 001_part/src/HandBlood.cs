@@ -22,8 +22,7 @@ public class HandBlood : MonoBehaviour
 	{
 		if (c.gameObject.tag == "Enemy" && KillSo.KillAn)
 		{
-			GameObject gameObject = null;
-			gameObject = (GameObject)Instantiate(blood, transform.position, transform.rotation);
+			Instantiate(blood, transform.position, transform.rotation);
 		}
 	}
 

@@ -37,8 +37,8 @@ public class Hbar : MonoBehaviour
 
 	public Hbar()
 	{
-		pos = new Vector2((float)20, (float)40);
-		size = new Vector2((float)60, (float)20);
+		pos = new Vector2(20f, 40f);
+		size = new Vector2(60f, 20f);
 		baseW = 800;
 		baseH = 480;
 	}
@@ -63,11 +63,11 @@ public class Hbar : MonoBehaviour
 	public virtual void OnGUI()
 	{
 		GUIUtility.ScaleAroundPivot(scale, Vector2.zero);
-		if (!(progress >= (float)0.5))
+		if (!(progress >= 0.5f))
 		{
 			GUI.DrawTexture(new Rect(pos.x, pos.y, -size.x, size.y), progressBarEmpty);
 		}
-		if (!(progress <= (float)0.5))
+		if (!(progress <= 0.5f))
 		{
 			GUI.DrawTexture(new Rect(pos.x, pos.y, -size.x, size.y), progressBarEmpty2);
 		}
