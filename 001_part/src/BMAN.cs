@@ -59,22 +59,20 @@ public class BMAN : MonoBehaviour
 
 	public virtual GameObject FindClosestBody()
 	{
-		GameObject[] bodies = null;
-		bodies = GameObject.FindGameObjectsWithTag("Car1");
+		GameObject[] bodies = GameObject.FindGameObjectsWithTag("Car1");
 		GameObject closest = null;
 		float distance = float.PositiveInfinity;
 		Vector3 position = transform.position;
 		Vector3 diff;
 		float curDistance;
 		int index = 0;
-		GameObject[] list = bodies;
-		for (int count = list.Length; index < count; index++)
+		for (int count = bodies.Length; index < count; index++)
 		{
-			diff = list[index].transform.position - position;
+			diff = bodies[index].transform.position - position;
 			curDistance = diff.sqrMagnitude;
 			if (!(curDistance >= distance))
 			{
-				closest = list[index];
+				closest = bodies[index];
 				distance = curDistance;
 				gameObject.transform.parent = closest.transform;
 				transform.position = closest.transform.position;

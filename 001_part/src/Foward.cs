@@ -30,10 +30,10 @@ public class Foward : MonoBehaviour
 	{
 		if (An.GetCar)
 		{
-			int num = Input.touchCount;
-			if (num > 0)
+			int touchCount = Input.touchCount;
+			if (touchCount > 0)
 			{
-				for (int i = 0; i < num; i++)
+				for (int i = 0; i < touchCount; i++)
 				{
 					Touch touch = Input.GetTouch(i);
 					if (StopButton.HitTest(touch.position) && !An.Win && !Crack.CrackOver && !An.Timer)

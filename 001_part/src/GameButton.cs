@@ -48,10 +48,10 @@ public class GameButton : MonoBehaviour
 				PauseOk = true;
 				audio.PlayOneShot(PauseSound);
 			}
-			int num = Input.touchCount;
-			if (num > 0)
+			int touchCount = Input.touchCount;
+			if (touchCount > 0)
 			{
-				for (int i = 0; i < num; i++)
+				for (int i = 0; i < touchCount; i++)
 				{
 					Touch touch = Input.GetTouch(i);
 					if (RetryButton.HitTest(touch.position))

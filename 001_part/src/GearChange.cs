@@ -24,10 +24,10 @@ public class GearChange : MonoBehaviour
 	{
 		if (An.GetCar)
 		{
-			int num = Input.touchCount;
-			if (num > 0)
+			int touchCount = Input.touchCount;
+			if (touchCount > 0)
 			{
-				for (int i = 0; i < num; i++)
+				for (int i = 0; i < touchCount; i++)
 				{
 					Touch touch = Input.GetTouch(i);
 					if (CButton.HitTest(touch.position))

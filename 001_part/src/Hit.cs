@@ -27,10 +27,10 @@ public class Hit : MonoBehaviour
 	{
 		if (KillSo.KillMan)
 		{
-			int num = Input.touchCount;
-			if (num > 0)
+			int touchCount = Input.touchCount;
+			if (touchCount > 0)
 			{
-				for (int i = 0; i < num; i++)
+				for (int i = 0; i < touchCount; i++)
 				{
 					Touch touch = Input.GetTouch(i);
 					if (StopButton.HitTest(touch.position))
