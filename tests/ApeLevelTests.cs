@@ -4,7 +4,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Jobs 15 to 17 and 19 to 25: the ape level's cameras, cage, hits and animations.
+// The ape level's cameras, cage, hits and animations.
 public class ApeLevelTests : Scene
 {
 	[Fact]

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Jobs 12, 13, 14 and 18: checkpoints, passengers, dents and the car model swap.
+// Checkpoints, passengers, dents and the car model swap.
 public class CarTests : Scene
 {
 	[Fact]

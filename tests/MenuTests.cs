@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 9 to 11: pause, the result menu and the points result.
+// Pause, the result menu and the points result.
 public class MenuTests : Scene
 {
 	[Fact]

@@ -3,7 +3,7 @@ using System.Reflection;
 using UnityEngine;
 using Xunit;
 
-// Jobs 1 to 8, 26 and 27: the parking level, built as the example builds it.
+// The parking level, built as the example builds it.
 public class ParkingLevelTests : Scene
 {
 	static ParkingLevel Level(int level = 1)
