@@ -394,7 +394,7 @@ public class An : MonoBehaviour
 				GetCar = true;
 				OutOk = true;
 				Outt = true;
-				StartCoroutine_Auto(E());
+				StartCoroutine_Auto(EnableExit());
 			}
 		}
 		if (OutOk && ExitOk && !Win && !Timer && !ManDead && !Crack.CrackOver)
@@ -459,7 +459,7 @@ public class An : MonoBehaviour
 		Open.OutS = false;
 	}
 
-	public virtual IEnumerator E()
+	public virtual IEnumerator EnableExit()
 	{
 		yield return new WaitForSeconds(2f);
 		ExitOk = true;

@@ -47,7 +47,7 @@ public class BMAN : MonoBehaviour
 			G.SetActiveRecursively(true);
 			animation.Play("BOPEN");
 			BIn = true;
-			StartCoroutine_Auto(INCR());
+			StartCoroutine_Auto(PlayInCar());
 			YE.SetActiveRecursively(false);
 			CanUp = true;
 		}
@@ -82,7 +82,7 @@ public class BMAN : MonoBehaviour
 		return closest;
 	}
 
-	public virtual IEnumerator INCR()
+	public virtual IEnumerator PlayInCar()
 	{
 		yield return new WaitForSeconds(2f);
 		animation.Play("INCAR");

@@ -54,7 +54,7 @@ public class GOALGO : MonoBehaviour
 			CanDown = true;
 			transform.parent = other.transform;
 			SendMessageUpwards("ApplyDamageO", true);
-			StartCoroutine(OCR());
+			StartCoroutine(RemovePassenger());
 		}
 	}
 
@@ -106,7 +106,7 @@ public class GOALGO : MonoBehaviour
 		}
 	}
 
-	public virtual IEnumerator OCR()
+	public virtual IEnumerator RemovePassenger()
 	{
 		yield return new WaitForSeconds(2);
 		Destroy(Bmans);
